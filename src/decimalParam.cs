@@ -1,0 +1,66 @@
+namespace wsdlIT
+{
+    using System;
+    using System.ComponentModel;
+    using System.Windows.Forms;
+    using System.Xml.Xsl;
+    using System.Xml.XPath;
+    using static Restrictions;
+    using System.Xml.Schema;
+
+    [Serializable]
+    public class decimalParam: subparam
+    {
+        private decimal paramvalue;
+
+        [
+            Category("Paramter Value"),
+            Description("Paramter Value"),
+            ReadOnly(false)
+        ]
+        public decimal Paramvalue { get => paramvalue; set => updateParamValue(value); }
+
+        /// <summary>
+        /// Takes object so it can be called generically; a value that is not a boxed decimal throws
+        /// on the cast.
+        /// </summary>
+        public void updateParamValue(object newAttributeValue)
+        {
+            decimal newval = (decimal)newAttributeValue;
+            bool valid = true;
+            // Without restrictions every value is accepted; a rejected value leaves the old value
+            // and ValueStr unchanged.
+            if (this.RestrictionTypetoValues != null)
+            {
+                valid = this.parsenewvalue(newval);
+            }
+            if (valid)
+            {
+                this.paramvalue = newval;
+                this.ValueStr = this.paramvalue.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The parent is deep-cloned rather than shared, so the clone's ParentParam is a separate
+        /// tree from the original's.
+        /// </summary>
+        public decimalParam Clone()
+        {
+            Object nsubp = new decimalParam();
+            decimalParam nsubpr = new decimalParam();
+
+            this.cloneCore(ref nsubp);
+            nsubpr = nsubp as decimalParam;
+
+            // keep our parent param intact
+            if(this.ParentParam != null) {
+                nsubpr.ParentParam = this.ParentParam.Clone();
+            }
+
+            nsubpr.paramvalue = this.paramvalue;
+
+            return nsubpr;
+        }
+    }
+}
