@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Schema;
 using wsdlIT.Logging;
 using wsdlIT.GLOBILIZATION;
-using wsdlIT.XMLGeneration;
 
 
 namespace wsdlIT
@@ -75,7 +74,7 @@ namespace wsdlIT
 
 
                             fullschemaurls.Add(path2 + @"" + importSchema.SchemaLocation);
-                            Logger.Instance.LogInfo("Adding Schema " + path2 + @"" + importSchema.SchemaLocation + " to list '{0}'", GetType().Name);
+                            Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + @"" + importSchema.SchemaLocation + " to list '{0}'", GetType().Name));
                         }
 
                         // The recursion runs even when the location was already listed, so a
@@ -130,8 +129,8 @@ namespace wsdlIT
                         if (!fullschemaurls.Contains(fullpath + importLocation))
                         {
                             fullschemaurls.Add(fullpath + importLocation);
-                            Logger.Instance.LogInfo("Adding Schema " + fullpath +  importLocation +
-           " to list '{0}'", GetType().Name);
+                            Logger.Instance.LogInfo(string.Format("Adding Schema " + fullpath +  importLocation +
+           " to list '{0}'", GetType().Name));
                         }
 
                         if (File.Exists(fullpath + importLocation))
@@ -156,8 +155,8 @@ namespace wsdlIT
                         if (!fullschemaurls.Contains(path2 +  newfilepath))
                         {
                             fullschemaurls.Add(path2  + newfilepath);
-                            Logger.Instance.LogInfo("Adding Schema " + path2 +  newfilepath +
-                               " to list '{0}'", GetType().Name);
+                            Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 +  newfilepath +
+                               " to list '{0}'", GetType().Name));
                         }
 
                         if (File.Exists(path2 + newfilepath))
@@ -230,7 +229,7 @@ namespace wsdlIT
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string path2 = importSchema.SourceUri.Replace(filename2, "");
-                            path2 = path2.Replace("file:///", "");
+                            path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");
 
 
@@ -239,8 +238,8 @@ namespace wsdlIT
                             if (!fullschemaurls.Contains(path2 + @"" + importSchema.SchemaLocation))
                             {
                                 fullschemaurls.Add(path2 + @"" + importSchema.SchemaLocation);
-                                Logger.Instance.LogInfo("Adding Schema " + path2 + @"" + importSchema.SchemaLocation +
-      " to list '{0}'", GetType().Name);
+                                Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + @"" + importSchema.SchemaLocation +
+      " to list '{0}'", GetType().Name));
 
                                 if (File.Exists(path2 + @"" + importSchema.SchemaLocation))
                                 {
@@ -261,7 +260,7 @@ namespace wsdlIT
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string fullpath2 = importSchema.SourceUri.Replace(filename2, "");
-                            fullpath2 = fullpath2.Replace("file:///", "");
+                            fullpath2 = new Uri(fullpath2).LocalPath;
                             fullpath2 = fullpath2.Replace(@"/", @"\");
 
                             
@@ -302,8 +301,8 @@ namespace wsdlIT
                             {
                                 fullschemaurls.Add(fullpath2 + importLocation2);
 
-                                Logger.Instance.LogInfo("Adding Schema " + fullpath2 + importSchema.SchemaLocation +
-      " to list '{0}'", GetType().Name);
+                                Logger.Instance.LogInfo(string.Format("Adding Schema " + fullpath2 + importSchema.SchemaLocation +
+      " to list '{0}'", GetType().Name));
 
                                 if (File.Exists(fullpath2 + importLocation2))
                                 {
@@ -324,7 +323,7 @@ namespace wsdlIT
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string path2 = importSchema.SourceUri.Replace(filename2, "");
-                            path2 = path2.Replace("file:///", "");
+                            path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");
 
                             
@@ -335,8 +334,8 @@ namespace wsdlIT
                             {
                                 fullschemaurls.Add(path2 + newfilepath);
 
-                                Logger.Instance.LogInfo("Adding Schema " + path2 + importSchema.SchemaLocation +
-   " to list '{0}'", GetType().Name);
+                                Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + importSchema.SchemaLocation +
+   " to list '{0}'", GetType().Name));
 
                                 if (File.Exists(path2 + newfilepath))
                                 {
@@ -757,7 +756,7 @@ namespace wsdlIT
             {
                 isValid = false;
 
-                Logger.Instance.LogError("New value inValid " + ex.Message  + " '{0}'", GetType().Name);
+                Logger.Instance.LogError(string.Format("New value inValid " + ex.Message  + " '{0}'", GetType().Name));
             }
 
             return (isValid);

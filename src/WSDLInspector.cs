@@ -193,7 +193,7 @@ namespace wsdlIT
             dlg.Filter = "WSDL files (*.wsdl)|*.wsdl|All files (*.*)|*.*";
             dlg.Title = "New WsdlIT Session";
             DialogResult result = dlg.ShowDialog();
-            string fileName = dlg.FileName;
+            string fileName = dlg.FileName.Replace("/", "\\");
 
             if (result == DialogResult.OK)
             {

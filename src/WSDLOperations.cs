@@ -4,7 +4,7 @@ using wsdlIT;
 namespace wsdlIT
 {
     /// <summary>
-    /// Serializable so that saved sessions can include operations. WSDLschema.Message must be
+    /// Serializable so that saved sessions can include operations. Message must be
     /// serializable as well.
     /// </summary>
     [Serializable]
@@ -18,8 +18,8 @@ namespace wsdlIT
         
 
         // not construction parameters
-        private   WSDLschema.Message inMessage;
-        private   WSDLschema.Message outMessage;
+        private   Message inMessage;
+        private   Message outMessage;
 
         private   string operationNS;
         private   string operationNSPrefix;
@@ -30,12 +30,12 @@ namespace wsdlIT
             get { return name; }
             set { name = value; }
         }
-        public WSDLschema.Message InMessage
+        public Message InMessage
         {
             get { return inMessage; }
             set { inMessage = value; }
         }
-        public WSDLschema.Message OutMessage
+        public Message OutMessage
         {
             get { return outMessage; }
             set { outMessage = value; }

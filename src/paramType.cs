@@ -24,7 +24,11 @@ namespace wsdlIT
         CHOICEELEMENTSIMPLE,
         CHOICEELEMENTNATIVE,
         BASE,
-        WRAPPER
+        WRAPPER,
+        /// <summary>
+        /// The tree view's name for a complex parameter, which the parser marks COMPLEX.
+        /// </summary>
+        UNKNOWN = COMPLEX
 
     }
 

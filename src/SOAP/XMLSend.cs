@@ -122,8 +122,8 @@ namespace wsdlIT.SOAP
                     requestStream.Close();
 
 
-                    Logger.Instance.LogInfo("Sending SOAP Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
-                            "'{0}'", GetType().Name);
+                    Logger.Instance.LogInfo(string.Format("Sending SOAP Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
+                            "'{0}'", GetType().Name));
 
 
                     
@@ -152,8 +152,8 @@ namespace wsdlIT.SOAP
                         file.Close();
 
 
-                        Logger.Instance.LogInfo("Received SOAP Response for the Following Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
-                            "'{0}'", GetType().Name);
+                        Logger.Instance.LogInfo(string.Format("Received SOAP Response for the Following Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
+                            "'{0}'", GetType().Name));
 
                         // True only when a non-empty reply was received and saved; a missing
                         // request file also returns false.
