@@ -11,7 +11,7 @@ namespace wsdlIT
 	public class Known_Types : System.Windows.Forms.Form
 	{
 
-		public const string KNOWN_TYPES = @"C:\WSDL_Parser_Config\known_types.xml";
+		public static readonly string KNOWN_TYPES = Schema_Locations.CONFIG_FOLDER + @"\known_types.xml";
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ListView dataTypesListView;
@@ -273,9 +273,9 @@ namespace wsdlIT
 
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
-			if (!Directory.Exists(@"C:\WSDL_Parser_Config\"))
+			if (!Directory.Exists(Schema_Locations.CONFIG_FOLDER))
 			{
-				Directory.CreateDirectory(@"C:\WSDL_Parser_Config\");
+				Directory.CreateDirectory(Schema_Locations.CONFIG_FOLDER);
 			} 
 			// Truncates or creates the file so the directory and file exist before doc.Save
 			// overwrites it.

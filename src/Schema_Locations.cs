@@ -175,7 +175,7 @@ namespace wsdlIT
 		{
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				schemasListView.Items.Add(new ListViewItem(new string[] { namespaceTextBox.Text, openFileDialog1.FileName }));
+				schemasListView.Items.Add(new ListViewItem(new string[] { namespaceTextBox.Text, openFileDialog1.FileName.Replace("/", @"\") }));
 			}
 		}
 

@@ -481,7 +481,7 @@ namespace wsdlIT
                         DialogResult result = openFileDialog1.ShowDialog();
                         if (result == DialogResult.OK)
                         {
-                            schemaLocationURI = openFileDialog1.FileName;
+                            schemaLocationURI = openFileDialog1.FileName.Replace("/", "\\");
                         }
                     }
                 }

@@ -589,8 +589,8 @@ namespace wsdlIT
         }
 
         /// <summary>
-        /// Validates a value against the stored restriction schema first; only if that throws does
-        /// it fall back to checking each restriction in code.
+        /// Validates a value against the stored restriction schema first; when that throws or
+        /// refuses the value, each restriction is checked in code, to find the one to report.
         /// </summary>
         public bool parsenewvalue(object newvalue) {
 
@@ -620,7 +620,7 @@ namespace wsdlIT
 
             // The fallback stops at the first failing restriction and reports that restriction's
             // kind to the user.
-            if (!needsRegrabSchema)
+            if (!needsRegrabSchema || !valid)
             {
                 // RestrictionTypetoValues must be non-null here; callers check this before
                 // calling.

@@ -19,15 +19,20 @@ namespace wsdlIT.Tests
         public static readonly string Sample = Path.GetFullPath(Path.Combine(
             AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/sample/wsdl/orders.wsdl"));
 
+        public static readonly string Data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data"));
+
         public static List<string> Messages = new List<string>();
+        static int depth;
 
         public static void Run(Action action, params Func<Form, bool>[] handlers)
         {
             Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(handlers);
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 100 };
+            int mine = ++depth;
             timer.Tick += (s, e) =>
             {
+                if (mine != depth) return;
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (!seen.Add(f) || !f.Visible) { if (!f.Visible) seen.Remove(f); continue; }
@@ -41,7 +46,7 @@ namespace wsdlIT.Tests
             Messages.Clear();
             timer.Start();
             try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { timer.Stop(); timer.Dispose(); depth--; }
         }
 
         /// <summary>Answers a file dialog with the path typed in its file name box.</summary>
@@ -103,6 +108,32 @@ namespace wsdlIT.Tests
             win.Show();
             Run(win.startNewSession, PickFile(Sample));
             return win;
+        }
+
+        /// <summary>Clicks a tree node, as the user selects it.</summary>
+        public static void Select(WSDLInspector win, TreeNode node, MouseButtons button = MouseButtons.Left)
+        {
+            Call(win, "OnNodeMouseClick", win, new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0));
+        }
+
+        /// <summary>Types text into the property grid's row with the given label, as the user edits it.</summary>
+        public static GridItem SetInGrid(WSDLInspector win, string label, string text)
+        {
+            PropertyGrid grid = Get<PropertyGrid>(win, "propertyGrid1");
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            GridItem item = Items(root).First(g => g.Label == label);
+            object[] args = { text, null };
+            item.GetType().GetMethod("SetValue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new[] { typeof(object), typeof(string).MakeByRefType() }, null).Invoke(item, args);
+            return item;
+        }
+
+        static IEnumerable<GridItem> Items(GridItem item)
+        {
+            yield return item;
+            foreach (GridItem c in item.GridItems)
+                foreach (GridItem d in Items(c)) yield return d;
         }
 
         public static TreeNode Find(WSDLInspector win, string text)

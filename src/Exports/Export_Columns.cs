@@ -16,8 +16,7 @@ namespace wsdlIT.Exports
 		private static readonly string[] FIXED_COLUMNS = { "Message Name", "Core Data Type" };
 		private static readonly string[] CHOSEN_COLUMNS = { "Min Occurences", "Max Occurences", "Restrictions", "Data Value" };
 
-		private string configFolder = null;
-		private string exportColumnConfig = null;
+		private string exportColumnConfig = Schema_Locations.CONFIG_FOLDER + "\\" + Resource1.EXPORTCOLUMNSFILE;
 
 		private System.Windows.Forms.CheckedListBox columnsCheckedListBox;
 		private System.Windows.Forms.Button upButton;
@@ -117,9 +116,6 @@ namespace wsdlIT.Exports
 		public Export_Columns()
 		{
 			InitializeComponent();
-			configFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" +
-				Resource1.APPLICATION_SESSION_ROOT_FOLDER + "\\" + Resource1.CONFIG_FOLDER;
-			exportColumnConfig = configFolder + "\\" + Resource1.EXPORTCOLUMNSFILE;
 			Load_export_columns();
 		}
 
@@ -190,9 +186,9 @@ namespace wsdlIT.Exports
 
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
-			if (!Directory.Exists(configFolder))
+			if (!Directory.Exists(Schema_Locations.CONFIG_FOLDER))
 			{
-				Directory.CreateDirectory(configFolder);
+				Directory.CreateDirectory(Schema_Locations.CONFIG_FOLDER);
 			}
 			XmlDocument doc = new XmlDocument();
 			doc.AppendChild(doc.CreateNode(XmlNodeType.XmlDeclaration, "", ""));

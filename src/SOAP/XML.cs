@@ -210,14 +210,17 @@ namespace wsdlIT.SOAP
                     else if (p != null && tn.Nodes.Count > 0) //has subparams - type is complex like <param1><param11></param11> ...</param1>
                     {
                         moresubs = true;
+                        // A choice is written as the element of its current choice.
+                        choiceParam cp = p as choiceParam;
+                        string name = cp != null && cp.CurrentChoice != null ? cp.CurrentChoice.Name : p.Name;
 
                         if (tns != "")
                         {
-                            elem = xdoc.CreateElement(tns, p.Name, messageNs);
+                            elem = xdoc.CreateElement(tns, name, messageNs);
                         }
                         else
                         {
-                            elem = xdoc.CreateElement(p.Name);
+                            elem = xdoc.CreateElement(name);
                         }
 
                         //if simple params, like <param1>3</param1>
