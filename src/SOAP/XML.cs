@@ -173,9 +173,9 @@ namespace wsdlIT.SOAP
                     // element.
                     if (p != null && tn.Nodes.Count > 0 && p.Ptype == paramtype.WRAPPER)
                     {
-                        moresubs = true;
                         foreach (TreeNode tn1 in tn.Nodes)
                         {
+                            moresubs = true;
                             subparam p1 = tn1.Tag as subparam;
                             messageNs = p1.Nspace;
                             tns = addAssociatedNameSpace(messageNs);
