@@ -35,7 +35,7 @@ namespace wsdlIT.Tests
                 if (mine != depth) return;
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!seen.Add(f) || !f.Visible) { if (!f.Visible) seen.Remove(f); continue; }
+                    if (!f.Visible || !seen.Add(f)) continue;
                     string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f);
                     if (text != null) Messages.Add(text);
                     if (queue.Count > 0 && queue.Peek()(f)) queue.Dequeue();
