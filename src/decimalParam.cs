@@ -42,8 +42,8 @@ namespace wsdlIT
         }
 
         /// <summary>
-        /// The parent is deep-cloned rather than shared, so the clone's ParentParam is a separate
-        /// tree from the original's.
+        /// cloneCore copies the base fields, the parent staying shared; the decimal value is copied
+        /// separately.
         /// </summary>
         public decimalParam Clone()
         {
@@ -52,11 +52,6 @@ namespace wsdlIT
 
             this.cloneCore(ref nsubp);
             nsubpr = nsubp as decimalParam;
-
-            // keep our parent param intact
-            if(this.ParentParam != null) {
-                nsubpr.ParentParam = this.ParentParam.Clone();
-            }
 
             nsubpr.paramvalue = this.paramvalue;
 

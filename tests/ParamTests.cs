@@ -109,5 +109,21 @@ namespace wsdlIT.Tests
             Assert.True(add.Enabled);
             win.Close();
         }
+
+        [Fact]
+        public void AnOccurrenceHoldingARestrictedDecimalIsAdded()
+        {
+            WSDLInspector win = new WSDLInspector();
+            win.Show();
+            Ui.Run(win.startNewSession, Ui.PickFile(System.IO.Path.Combine(Ui.Data, "books.wsdl")));
+            TreeNode book = Ui.Find(win, "book");
+            Ui.Select(win, book, MouseButtons.Right);
+            ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(win, "contextMenuStrip1");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Add Occurence").PerformClick();
+            Assert.Equal(2, book.Nodes.Count);
+            Assert.Equal("title\nfee\n  Amount\n", Ui.Outline(book.Nodes[1].Nodes));
+            Assert.IsType<decimalParam>(book.Nodes[1].Nodes[1].Nodes[0].Tag);
+            win.Close();
+        }
     }
 }
