@@ -509,6 +509,8 @@ namespace wsdlIT
         private void setuptreenodes(ref TreeNode sparamnodes, subparam spar, ref bool moresubs)
         {
             moresubs = false;
+            // A complex type whose schema could not be parsed has no members to add.
+            if (spar.Subsubparams == null) return;
 
             //Loop through each member of referenced custom complex type
             foreach (subparam its in spar.Subsubparams)

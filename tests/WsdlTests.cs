@@ -57,6 +57,25 @@ namespace wsdlIT.Tests
         }
 
         [Fact]
+        public void ACancelledSchemaPromptLeavesTheTypeWithoutChildren()
+        {
+            WSDLInspector win = new WSDLInspector();
+            win.Show();
+            Func<Form, bool> cancel = f =>
+            {
+                if (f.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return false;
+                f.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
+                return true;
+            };
+            Ui.Run(win.startNewSession, Ui.PickFile(Path.Combine(Ui.Data, "prompt.wsdl")), cancel, cancel);
+            Assert.Equal(2, Ui.Messages.Count(m => m == "Unabale to Parse complex type Thing"));
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("Object reference"));
+            Assert.Equal("ThingService\n  GetThing\n    Request: GetThing\n      Thing\n        Thing\n    Response: GetThingResponse\n      Thing\n        Thing\n",
+                Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes));
+            win.Close();
+        }
+
+        [Fact]
         public void NamespaceSchemasDialogAddsRemovesAndSavesOnlyOnOk()
         {
             Schema_Locations.updateSchemaNsAssoc("urn:a", @"\x\a.xsd");
