@@ -13,6 +13,16 @@ namespace wsdlIT.Tests
             try
             {
                 WSDLInspector win = Ui.OpenSample();
+                bool cancelled = false;
+                Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonManageKnown").PerformClick(), Ui.On<Known_Types>(f =>
+                {
+                    f.Controls.Find("typeTextBox", true)[0].Text = "Order";
+                    Ui.Click(f, "addButton");
+                    Ui.Click(f, "buttonCancel");
+                    cancelled = f.DialogResult == DialogResult.Cancel;
+                }));
+                Assert.True(cancelled);
+                Assert.False(Known_Types.isKnownType("Order"));
                 Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonManageKnown").PerformClick(), Ui.On<Known_Types>(f =>
                 {
                     f.Controls.Find("typeTextBox", true)[0].Text = "Party";
