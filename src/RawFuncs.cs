@@ -22,11 +22,11 @@ namespace wsdlIT
 
         public static String GetShortPath(String path)
         {
-            // The buffer holds MAX_PATH characters; a longer short path or a failed call is not
-            // detected, and the text is returned as found.
+            // The buffer holds MAX_PATH characters; when the call fails or the short path does not
+            // fit, the path is returned as given.
             StringBuilder shortPath = new StringBuilder(MAX_PATH);
-            GetShortPathName(path, shortPath, MAX_PATH);
-            return shortPath.ToString();
+            int length = GetShortPathName(path, shortPath, MAX_PATH);
+            return length > 0 && length < MAX_PATH ? shortPath.ToString() : path;
         }
 
     }

@@ -36,12 +36,11 @@ namespace wsdlIT
         public void getAllSchemas(XmlSchema xmlSchema, string startfilepath, string wsdlfilepath)
         {
            
-            // The folder is cut by string replace, so a file name that also appears earlier in the
-            // path is removed there too; the result keeps its trailing backslash, e.g.
+            // The folder is everything up to the last backslash and keeps it, e.g.
             // C:\ws\svc.wsdl gives C:\ws\.
             int last = wsdlfilepath.LastIndexOf(@"\");
             string filename = wsdlfilepath.Substring(last + 1);
-            string path = wsdlfilepath.Replace(filename, "");
+            string path = wsdlfilepath.Substring(0, last + 1);
 
             // Changes the process-wide current directory, so later relative paths anywhere in the
             // program resolve against the service description's folder.
@@ -53,7 +52,7 @@ namespace wsdlIT
             // description's, e.g. C:\ws\xsd\a.xsd plus b.xsd gives C:\ws\xsd\b.xsd.
             int lastslash = startfilepath.LastIndexOf(@"\");
             string filename2 = startfilepath.Substring(lastslash + 1);
-            string path2 = startfilepath.Replace(filename2, "");
+            string path2 = startfilepath.Substring(0, lastslash + 1);
 
             // Only xs:import entries are followed; xs:include and xs:redefine items fail the cast
             // and are skipped.
@@ -74,7 +73,7 @@ namespace wsdlIT
 
 
                             fullschemaurls.Add(path2 + @"" + importSchema.SchemaLocation);
-                            Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + @"" + importSchema.SchemaLocation + " to list '{0}'", GetType().Name));
+                            Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", path2 + @"" + importSchema.SchemaLocation, GetType().Name));
                         }
 
                         // The recursion runs even when the location was already listed, so a
@@ -129,8 +128,8 @@ namespace wsdlIT
                         if (!fullschemaurls.Contains(fullpath + importLocation))
                         {
                             fullschemaurls.Add(fullpath + importLocation);
-                            Logger.Instance.LogInfo(string.Format("Adding Schema " + fullpath +  importLocation +
-           " to list '{0}'", GetType().Name));
+                            Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", fullpath +  importLocation,
+           GetType().Name));
                         }
 
                         if (File.Exists(fullpath + importLocation))
@@ -155,8 +154,8 @@ namespace wsdlIT
                         if (!fullschemaurls.Contains(path2 +  newfilepath))
                         {
                             fullschemaurls.Add(path2  + newfilepath);
-                            Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 +  newfilepath +
-                               " to list '{0}'", GetType().Name));
+                            Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", path2 +  newfilepath,
+                               GetType().Name));
                         }
 
                         if (File.Exists(path2 + newfilepath))
@@ -185,12 +184,12 @@ namespace wsdlIT
         {
 
             XmlSchemaSet schemaSet = new XmlSchemaSet();
-            schemaSet.Add(null, schemalocation);
 
             try
             {
-                // Compile errors are reported but not fatal, so the walk still continues over
-                // whatever schemas loaded.
+                // Read and compile errors are reported but not fatal, so the walk still continues
+                // over whatever schemas loaded.
+                schemaSet.Add(null, schemalocation);
                 schemaSet.Compile();
             }
             catch (Exception ex)
@@ -201,7 +200,7 @@ namespace wsdlIT
 
             int last = wsdlfilepath.LastIndexOf(@"\");
             string filename = wsdlfilepath.Substring(last + 1);
-            string path = wsdlfilepath.Replace(filename, "");
+            string path = wsdlfilepath.Substring(0, last + 1);
 
             Environment.CurrentDirectory = path;
 
@@ -228,7 +227,7 @@ namespace wsdlIT
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
-                            string path2 = importSchema.SourceUri.Replace(filename2, "");
+                            string path2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");
 
@@ -238,8 +237,8 @@ namespace wsdlIT
                             if (!fullschemaurls.Contains(path2 + @"" + importSchema.SchemaLocation))
                             {
                                 fullschemaurls.Add(path2 + @"" + importSchema.SchemaLocation);
-                                Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + @"" + importSchema.SchemaLocation +
-      " to list '{0}'", GetType().Name));
+                                Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", path2 + @"" + importSchema.SchemaLocation,
+      GetType().Name));
 
                                 if (File.Exists(path2 + @"" + importSchema.SchemaLocation))
                                 {
@@ -259,7 +258,7 @@ namespace wsdlIT
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
-                            string fullpath2 = importSchema.SourceUri.Replace(filename2, "");
+                            string fullpath2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             fullpath2 = new Uri(fullpath2).LocalPath;
                             fullpath2 = fullpath2.Replace(@"/", @"\");
 
@@ -301,8 +300,8 @@ namespace wsdlIT
                             {
                                 fullschemaurls.Add(fullpath2 + importLocation2);
 
-                                Logger.Instance.LogInfo(string.Format("Adding Schema " + fullpath2 + importSchema.SchemaLocation +
-      " to list '{0}'", GetType().Name));
+                                Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", fullpath2 + importSchema.SchemaLocation,
+      GetType().Name));
 
                                 if (File.Exists(fullpath2 + importLocation2))
                                 {
@@ -322,7 +321,7 @@ namespace wsdlIT
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
                             string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
-                            string path2 = importSchema.SourceUri.Replace(filename2, "");
+                            string path2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");
 
@@ -334,8 +333,8 @@ namespace wsdlIT
                             {
                                 fullschemaurls.Add(path2 + newfilepath);
 
-                                Logger.Instance.LogInfo(string.Format("Adding Schema " + path2 + importSchema.SchemaLocation +
-   " to list '{0}'", GetType().Name));
+                                Logger.Instance.LogInfo(string.Format("Adding Schema {0} to list '{1}'", path2 + importSchema.SchemaLocation,
+   GetType().Name));
 
                                 if (File.Exists(path2 + newfilepath))
                                 {
@@ -756,7 +755,7 @@ namespace wsdlIT
             {
                 isValid = false;
 
-                Logger.Instance.LogError(string.Format("New value inValid " + ex.Message  + " '{0}'", GetType().Name));
+                Logger.Instance.LogError(string.Format("New value inValid {0} '{1}'", ex.Message, GetType().Name));
             }
 
             return (isValid);

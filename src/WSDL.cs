@@ -274,7 +274,10 @@ namespace wsdlIT
                         ops.InMessage.MessageName = operation.Messages.Input.Message.Name;
                         ops.InMessage.MessageNS = operation.Messages.Input.Message.Namespace;
                         ops.InMessage.messageType = Message.MessageType.In;
-                        ops.OutMessage.MessageName = operation.Messages.Output.Message.Name;
+                        // A one-way operation has no output message, so its response stays
+                        // without a name or parts.
+                        if (operation.Messages.Output != null)
+                            ops.OutMessage.MessageName = operation.Messages.Output.Message.Name;
                         ops.OutMessage.messageType = Message.MessageType.Out;
                         ops.InMessage.Params = new List<subparam>();
                         ops.OutMessage.Params = new List<subparam>();
@@ -335,7 +338,7 @@ namespace wsdlIT
                              ops.InMessage.Params.Add(subaram);
                             #endregion
                         }
-                        for (int i = 0; i < service.Messages[ops.OutMessage.MessageName].Parts.Count; i++)
+                        for (int i = 0; ops.OutMessage.MessageName != null && i < service.Messages[ops.OutMessage.MessageName].Parts.Count; i++)
                         {
                             #region Parse Output
                             subparam subaram = new subparam();
@@ -738,6 +741,7 @@ namespace wsdlIT
                             // only when its particle is a sequence.
                             if ((complexType != null) && (schemaType.Name == messagePartElement))
                             {
+                                param_found = true;
                                 /* This condition seems to be added to process the basetype for schema element attribute walk through */
                                 subparam currentParam = new subparam();
                                 currentParam.Ptype = paramtype.COMPLEX;
@@ -768,9 +772,7 @@ namespace wsdlIT
                                         else
                                             parameters.Add(currentParam);
                                     }
-                                    
-                               
-                                    if (currentParam.Minoccurs != null && System.Convert.ToInt32(currentParam.Minoccurs) != 1 && currentParam.Maxoccurs != null && System.Convert.ToInt32(currentParam.Minoccurs) != 1)
+                                    else if (currentParam.Minoccurs != null && System.Convert.ToInt32(currentParam.Minoccurs) != 1 && currentParam.Maxoccurs != null && System.Convert.ToInt32(currentParam.Minoccurs) != 1)
                                     {
                                         wrapperParam wrapperparam = new wrapperParam(currentParam);
                                         parameters.Add(wrapperparam);
@@ -882,6 +884,7 @@ namespace wsdlIT
 				// the WSDL is re-read.
 				reader.XmlResolver = null;
 				ServiceDescription Servicedescription = ServiceDescription.Read(reader);
+				reader.Close();
 				XmlSchemas schemas = Servicedescription.Types.Schemas;
 				foreach(XmlSchema xschema in schemas)
 				{
@@ -896,7 +899,7 @@ namespace wsdlIT
            // currschemafile "bank.wsdl" and curschemafilepath "C:\svc\".
            int i = fileLocation.LastIndexOf("\\");
            string currschemafile = fileLocation.Substring(i + 1, fileLocation.Length - (i+1));
-           string curschemafilepath = fileLocation.Replace(currschemafile, "");
+           string curschemafilepath = fileLocation.Substring(0, i + 1);
            // Sets the process-wide current directory to the WSDL folder so relative schema paths
            // resolve against it. This stays in effect for the rest of the program, not just this
            // call.
@@ -908,8 +911,8 @@ namespace wsdlIT
                string fileurl = "";
                if ( schema.SourceUri != null)
                {
-                  schema.SourceUri.Substring(schema.SourceUri.LastIndexOf("/") + 1);
-                  schemafile.Substring(schemafile.LastIndexOf("\\") + 1);
+                  schemaurl = schema.SourceUri.Substring(schema.SourceUri.LastIndexOf("/") + 1);
+                  fileurl = schemafile.Substring(schemafile.LastIndexOf("\\") + 1);
                }
                /* Check for schema types and Get Schema Element Form */
                if ((ns == targetNS) || ((schema.SchemaTypes != null) && (schemaurl == fileurl)))
@@ -1656,7 +1659,8 @@ namespace wsdlIT
                    #endregion 
                    choiceparam.ChoicesList = new List<subparam>();
 
-                   List<subparam> tmp = new List<subparam>();
+                   // Element alternatives are added straight to ChoicesList through tmp.
+                   List<subparam> tmp = choiceparam.ChoicesList;
 
                    int choicecnt = 0;
                    foreach (XmlSchemaObject childchoice in childChoice.Items)
@@ -1669,7 +1673,7 @@ namespace wsdlIT
                        {
                            subparam currentParam = new subparam();
                            // Each sequence alternative collects its own children in a fresh list.
-                           tmp = new List<subparam>();
+                           List<subparam> sequenceParams = new List<subparam>();
                            if(childChoiceSequence.Id != null)
                            {
                                // For example, the second alternative with no id is named
@@ -1682,7 +1686,7 @@ namespace wsdlIT
                            }
                            foreach (XmlSchemaObject xsdObj in childChoiceSequence.Items)
                            {
-                               ParseElements(xsdObj, ref tmp, ref currentParam, ref subparamter_added, schemafile, schema_urls);
+                               ParseElements(xsdObj, ref sequenceParams, ref currentParam, ref subparamter_added, schemafile, schema_urls);
                                    
                            }
                            currentParam.Ptype = paramtype.CHOICESEQUNCE;
@@ -1692,8 +1696,7 @@ namespace wsdlIT
                        {
                            subparam currentParam = new subparam();
                            setsubparam(choiceElement, schema_urls, schemafile, ref tmp, ref currentParam);
-                           // Element alternatives collect into tmp, and the whole list replaces
-                           // ChoicesList.
+                           // tmp is ChoicesList itself, so the alternatives before this one stay.
                            choiceparam.ChoicesList = tmp;
                        }
 
@@ -1934,16 +1937,16 @@ namespace wsdlIT
             // Loads one schema file and records every complex type in it that extends another
             // type.
             XmlSchemaSet schemaSet = new XmlSchemaSet();
-            schemaSet.Add(null, currentschema);
             
             try
             {
+                schemaSet.Add(null, currentschema);
                 schemaSet.Compile();
             }
             catch (Exception e)
             {
-                // Compile errors are shown and the scan goes on. Compiled-only data may then be
-                // missing.
+                // Read and compile errors are shown and the scan goes on. Compiled-only data may
+                // then be missing.
                 MessageBox.Show(e.Message.ToString() + " Will continue at risk");
             }
             XmlSchema schema = null;
@@ -2369,7 +2372,7 @@ namespace wsdlIT
                         else
                         {
                             // Nothing is added when the user picks no file.
-                            MessageBox.Show("Parse Issue", "Unabale to Parse complex type " + complexParam.Type, MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                            MessageBox.Show("Unabale to Parse complex type " + complexParam.Type, "Parse Issue", MessageBoxButtons.OK,MessageBoxIcon.Warning);
                         }
                     }
                 }

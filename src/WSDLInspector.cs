@@ -224,7 +224,7 @@ namespace wsdlIT
                     //set for relative paths default
                     int lastFileSlash = ig_current_wsdl.FileLocation.LastIndexOf("\\");
                     string fileNameOnly = ig_current_wsdl.FileLocation.Substring(lastFileSlash + 1);
-                    string filepathonly = ig_current_wsdl.FileLocation.Replace(fileNameOnly, "");
+                    string filepathonly = ig_current_wsdl.FileLocation.Substring(0, lastFileSlash + 1);
                     Environment.CurrentDirectory = filepathonly;
 
                     // New - looks for all schemas in Wsdl import them in 
@@ -309,6 +309,10 @@ namespace wsdlIT
                 {
                     MessageBox.Show(ex.Message.ToString());
                 }
+                finally
+                {
+                    reader.Close();
+                }
                 setToolBarIcons(appStates.dfault);
             }
             else
@@ -343,9 +347,13 @@ namespace wsdlIT
                 tn2.Tag = wo.InMessage;
                 setNodeImage(ref tn2, nodeType.Request);
                 TreeNode tn3 = new TreeNode();
-                tn3 = tn1.Nodes.Add(wo.OutMessage.MessageName, "Response: " + wo.OutMessage.MessageName);
-                tn3.Tag = wo.OutMessage;
-                setNodeImage(ref tn3, nodeType.Response);
+                // A one-way operation has no response.
+                if (wo.OutMessage.MessageName != null)
+                {
+                    tn3 = tn1.Nodes.Add(wo.OutMessage.MessageName, "Response: " + wo.OutMessage.MessageName);
+                    tn3.Tag = wo.OutMessage;
+                    setNodeImage(ref tn3, nodeType.Response);
+                }
 
                 //Add Input-parameters
                 foreach (wsdlIT.subparam it in wo.InMessage.Params)
@@ -653,7 +661,7 @@ namespace wsdlIT
                         
                         tndx.Tag = spar;
 
-                        if (its.Subsubparams.Count > 0)
+                        if (its.Subsubparams != null && its.Subsubparams.Count > 0)
                         {
                             choicemoresubs = true;
                             setuptreenodes(ref tndx, its, ref choicemoresubs);
@@ -1446,6 +1454,7 @@ namespace wsdlIT
             }
             else
             {
+                ThisSession.ThisWsdl = ig_current_wsdl;
                 ThisSession.saveSession();
             }
         }
@@ -1510,6 +1519,10 @@ namespace wsdlIT
             if (ig_current_wsdl != null && WSDLtreeView.Nodes.Count > 0)
             {
                 DialogResult wedropit = MessageBox.Show("Do you want to save the currently loaded WSDLIT Session", "WSDLIT Session", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                if (wedropit == DialogResult.OK && wsdlIT.Registered.KeyCheck.Licensed == true)
+                {
+                    doSaveSession();
+                }
             }
             //Open a standard WDIO open dialog
             OpenFileDialog dlg = new OpenFileDialog();
@@ -1541,10 +1554,19 @@ namespace wsdlIT
             {
                 fileName = dlg.FileName;
                 System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new Sessions.SessionBinder();
                 System.IO.Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                object sess = formatter.Deserialize(stream);
+                object sess = null;
+                try
+                {
+                    sess = formatter.Deserialize(stream);
+                }
+                catch (Exception ex)
+                {
+                    wsdlIT.Logging.Logger.Instance.LogError(string.Format("Failed to read the session {0}: {1} '{2}'", fileName, ex.Message, this.GetType().Name));
+                }
         
-                if (sess != null)
+                if (sess is WSDL)
                 {
                     ig_current_wsdl = sess as WSDL;
                     if (ig_current_wsdl != null)
@@ -1555,7 +1577,7 @@ namespace wsdlIT
                 }
                 else
                 {
-                    wsdlIT.Logging.Logger.Instance.LogError(string.Format("Failed to open the existing session " + fileName + " '{0}'", this.GetType().Name));
+                    wsdlIT.Logging.Logger.Instance.LogError(string.Format("Failed to open the existing session {0} '{1}'", fileName, this.GetType().Name));
                 }
 
                 stream.Close();
@@ -1611,7 +1633,7 @@ namespace wsdlIT
             }
             catch (Exception ex)
             {
-                wsdlIT.Logging.Logger.Instance.LogError(string.Format("Export Issue " + ex.Message + " '{0}'", this.GetType().Name));
+                wsdlIT.Logging.Logger.Instance.LogError(string.Format("Export Issue {0} '{1}'", ex.Message, this.GetType().Name));
             }
         }
 
@@ -1765,10 +1787,10 @@ namespace wsdlIT
                         if (w != null)
                         {
                             o.removeOccurance(ref w, s.Occurance);
+                            //update the parent tag and the remove the Node
+                            ig_current_Node.Parent.Tag = w;
+                            ig_current_Node.Remove();
                         }
-                        //update the parent tag and the remove the Node
-                        ig_current_Node.Parent.Tag = w;
-                        ig_current_Node.Remove();
 
                         if (WSDLtreeView.SelectedNode != null)
                         {

@@ -101,6 +101,13 @@ namespace wsdlIT.Tests
             Assert.Equal(3, line.Nodes.Count);
             Assert.Equal(3, ((derivedParams.wrapperParam)line.Tag).Ocurrences);
 
+            // Delete, still enabled from the occurrence selected before, leaves the wrapper alone.
+            Ui.Select(win, line.Nodes[0]);
+            Ui.Select(win, line);
+            Ui.Get<ToolStripButton>(win, "toolStripButtonDeleteParam").PerformClick();
+            Assert.Same(line, Ui.Find(win, "line"));
+            Assert.IsType<subparam>(line.Parent.Tag);
+
             Ui.Select(win, line);
             Ui.Get<ToolStripButton>(win, "toolStripButtonRemoveOccurences").PerformClick();
             Assert.Empty(line.Nodes);

@@ -72,6 +72,59 @@ namespace wsdlIT.Tests
         }
 
         [Fact]
+        public void SaveWritesTheWsdlNowLoaded()
+        {
+            string session = Path.Combine(Path.GetTempPath(), "orders.sess");
+            File.Delete(session);
+            WSDLInspector win = Ui.OpenSample();
+            Ui.Run(() => Ui.Call(win, "doSaveAs"), Ui.PickFile(session));
+            Ui.Run(win.startNewSession, Ui.PickFile(Path.Combine(Ui.Data, "books.wsdl")));
+            Ui.Call(win, "doSaveSession");
+            WSDLInspector reopened = new WSDLInspector();
+            reopened.Show();
+            Ui.Run(() => Ui.Get<ToolStripButton>(reopened, "toolStripButtonOpenSession").PerformClick(), Ui.PickFile(session));
+            Assert.Equal(Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes), Ui.Outline(Ui.Get<TreeView>(reopened, "WSDLtreeView").Nodes));
+            reopened.Close();
+
+            // Licensed, answering OK when asked to save before another session opens saves first.
+            Ui.Run(win.startNewSession, Ui.PickFile(Path.Combine(Ui.Data, "library.wsdl")));
+            string library = Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes);
+            Registered.KeyCheck.Licensed = true;
+            try
+            {
+                Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonOpenSession").PerformClick(),
+                    Ui.Answer("Do you want to save", DialogResult.OK), Ui.PickFile(session));
+            }
+            finally
+            {
+                Registered.KeyCheck.Licensed = false;
+            }
+            Assert.Equal(library, Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes));
+            win.Close();
+        }
+
+        [Fact]
+        public void AFileThatIsNotASavedSessionIsRefusedAndReleased()
+        {
+            WSDLInspector win = Ui.OpenSample();
+            string tree = Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes);
+            string other = Path.Combine(Path.GetTempPath(), "notes.sess");
+            using (FileStream stream = File.Create(other))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new System.Text.StringBuilder("notes"));
+            string corrupt = Path.Combine(Path.GetTempPath(), "corrupt.sess");
+            File.WriteAllText(corrupt, "not a session");
+            foreach (string file in new[] { other, corrupt })
+            {
+                Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonOpenSession").PerformClick(), Ui.PickFile(file));
+                Assert.Contains("Failed to open the existing session " + file, Ui.Get<RichTextBox>(win, "logTextBox").Text);
+                Assert.Equal(tree, Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes));
+                File.WriteAllText(file, "");
+            }
+            Assert.Contains("The type System.Text.StringBuilder is not allowed in a session", Ui.Get<RichTextBox>(win, "logTextBox").Text);
+            win.Close();
+        }
+
+        [Fact]
         public void AboutBoxShowsUnlicensedAndTheLogClears()
         {
             WSDLInspector win = new WSDLInspector();

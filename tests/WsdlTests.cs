@@ -76,6 +76,20 @@ namespace wsdlIT.Tests
         }
 
         [Fact]
+        public void InlineTypesAOneWayOperationAndAMalformedImportStillGiveTheWholeTree()
+        {
+            WSDLInspector win = new WSDLInspector();
+            win.Show();
+            Ui.Run(win.startNewSession, Ui.PickFile(Path.Combine(Ui.Data, "library.wsdl")));
+            Assert.Equal(2, Ui.Messages.Count(m => m.EndsWith("Will continue at risk")));
+            Assert.Equal("Parsing Complete", Ui.Messages.Last());
+            string item = "      Item\n        Item\n          title\n          copies\n";
+            Assert.Equal("LibraryService\n  Borrow\n    Request: Borrow\n" + item + "    Response: BorrowResponse\n" + item +
+                "  Return\n    Request: Return\n" + item, Ui.Outline(Ui.Get<TreeView>(win, "WSDLtreeView").Nodes));
+            win.Close();
+        }
+
+        [Fact]
         public void NamespaceSchemasDialogAddsRemovesAndSavesOnlyOnOk()
         {
             Schema_Locations.updateSchemaNsAssoc("urn:a", @"\x\a.xsd");

@@ -66,8 +66,10 @@ namespace wsdlIT.Logging
                     {
                         if (instance == null)
                         {
-                            instance = new Logger();
-                            instance.Setup();
+                            // Published only once set up, so no other thread sees it half made.
+                            Logger logger = new Logger();
+                            logger.Setup();
+                            instance = logger;
                         }
                     }
                 }
@@ -209,6 +211,7 @@ namespace wsdlIT.Logging
                     }
 
                     logStream.BaseStream.Position = 0;
+                    logStream.BaseStream.SetLength(0);
                     logStream.Write(logString.ToString());
                     logStream.Flush();
                 }
