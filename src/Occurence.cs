@@ -75,11 +75,13 @@ namespace wsdlIT
                    int occurence = wrap.Ocurrences;
                     for (int i = 0; i < increment; i++)
                     {
-                        Subparameter.Occurance = occurence+i;
-                        wrap.IndexToSubparamInstance.Add(occurence + i, Subparameter);
+                        // Each key gets its own copy, as in the branch above.
+                        var extra = Subparameter.Clone();
+                        extra.Occurance = occurence+i;
+                        wrap.IndexToSubparamInstance.Add(occurence + i, extra);
                         affectedkeys.Add(occurence + i);
 
-                        wrap.Ocurrences = oldOccurences + i;
+                        wrap.Ocurrences = oldOccurences + i + 1;
                           
                     }
                     

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace wsdlIT
 {
@@ -24,7 +25,7 @@ namespace wsdlIT
                     foreach (string minval in minvals)
                     {
                         decimal newvl = (decimal)newval;
-                        decimal minvl = Convert.ToDecimal(minval);
+                        decimal minvl = Convert.ToDecimal(minval, CultureInfo.InvariantCulture);
                         if (newvl < minvl)
                         {
                             ok = false;
@@ -36,7 +37,7 @@ namespace wsdlIT
                     foreach (string minval in minvals)
                     {
                         float newvl = (float)newval;
-                        float minvl = (float)Convert.ToDouble(minval);
+                        float minvl = (float)Convert.ToDouble(minval, CultureInfo.InvariantCulture);
                         if (newvl < minvl)
                         {
                             ok = false;
@@ -91,7 +92,7 @@ namespace wsdlIT
                     foreach (string minval in minvals)
                     {
                         decimal newvl = (decimal)newval;
-                        decimal minvl = Convert.ToDecimal(minval);
+                        decimal minvl = Convert.ToDecimal(minval, CultureInfo.InvariantCulture);
                         if (newvl <= minvl)
                         {
                             ok = false;
@@ -103,7 +104,7 @@ namespace wsdlIT
                     foreach (string minval in minvals)
                     {
                         float newvl = (float)newval;
-                        float minvl = (float)Convert.ToDouble(minval);
+                        float minvl = (float)Convert.ToDouble(minval, CultureInfo.InvariantCulture);
                         if (newvl <= minvl)
                         {
                             ok = false;
@@ -162,7 +163,7 @@ namespace wsdlIT
                     foreach (string maxval in maxvals)
                     {
                         decimal newvl = (decimal)newval;
-                        decimal maxvl = Convert.ToDecimal(maxval);
+                        decimal maxvl = Convert.ToDecimal(maxval, CultureInfo.InvariantCulture);
                         if (newvl > maxvl)
                         {
                             ok = false;
@@ -174,7 +175,7 @@ namespace wsdlIT
                     foreach (string maxval in maxvals)
                     {
                         float newvl = (float)newval;
-                        float maxvl = (float)Convert.ToDouble(maxval);
+                        float maxvl = (float)Convert.ToDouble(maxval, CultureInfo.InvariantCulture);
                         if (newvl > maxvl)
                         {
                             ok = false;
@@ -230,7 +231,7 @@ namespace wsdlIT
                     foreach (string maxval in maxvals)
                     {
                         decimal newvl = (decimal)newval;
-                        decimal maxvl = Convert.ToDecimal(maxval);
+                        decimal maxvl = Convert.ToDecimal(maxval, CultureInfo.InvariantCulture);
                         if (newvl >= maxvl)
                         {
                             ok = false;
@@ -242,7 +243,7 @@ namespace wsdlIT
                     foreach (string maxval in maxvals)
                     {
                         float newvl = (float)newval;
-                        float maxvl = (float)Convert.ToDouble(maxval);
+                        float maxvl = (float)Convert.ToDouble(maxval, CultureInfo.InvariantCulture);
                         if (newvl >= maxvl)
                         {
                             ok = false;
@@ -297,7 +298,7 @@ namespace wsdlIT
                         decimal newvl = (decimal)newval;
                         int minln = Convert.ToInt32(minlen);
                         //Convert Decimal to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         //get rid of all '.' and any '-'
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
@@ -314,7 +315,7 @@ namespace wsdlIT
                         float newvl = (float)newval;
                         int minln = Convert.ToInt32(minlen);
                         //Convert float to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         //get rid of all '.' and any '-'
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
@@ -389,7 +390,7 @@ namespace wsdlIT
                         decimal newvl = (decimal)newval;
                         int maxln = Convert.ToInt32(maxlen);
                         //Convert Decimal to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
@@ -405,7 +406,7 @@ namespace wsdlIT
                         float newvl = (float)newval;
                         int maxln = Convert.ToInt32(maxlen);
                         //Convert float to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
@@ -479,12 +480,12 @@ namespace wsdlIT
                         decimal newvl = (decimal)newval;
                         int digitln = Convert.ToInt32(digitlen);
                         //Convert Decimal to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         //get rid of all '.' and any '-'
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
-                        if (stringnewval.ToString().Length != digitln)
+                        if (stringnewval.ToString().Length > digitln)
                         {
                             ok = false;
                         }
@@ -496,12 +497,12 @@ namespace wsdlIT
                         float newvl = (float)newval;
                         int digitln = Convert.ToInt32(digitlen);
                         //Convert float to string
-                        string stringnewval = newvl.ToString();
+                        string stringnewval = newvl.ToString(CultureInfo.InvariantCulture);
                         //get rid of all '.' and any '-'
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
-                        if (stringnewval.ToString().Length != digitln)
+                        if (stringnewval.ToString().Length > digitln)
                         {
                             ok = false;
                         }
@@ -518,7 +519,7 @@ namespace wsdlIT
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
-                        if (stringnewval.ToString().Length != digitln)
+                        if (stringnewval.ToString().Length > digitln)
                         {
                             ok = false;
                         }
@@ -535,7 +536,7 @@ namespace wsdlIT
                         stringnewval = stringnewval.Replace(".", "");
                         stringnewval = stringnewval.Replace("-", "");
                         // check length
-                        if (stringnewval.ToString().Length != digitln)
+                        if (stringnewval.ToString().Length > digitln)
                         {
                             ok = false;
                         }

@@ -128,11 +128,11 @@ namespace wsdlIT
           cloneCore(ref specificCP);
           theCP = specificCP as choiceParam;
           theCP.currentType = this.currentType;
-          // Throws when no choice has been selected yet. availablechoices is shared with the
-          // clone, not copied.
-          theCP.currentChoice = this.currentChoice.Clone();
+          // A choice not yet selected stays unselected in the clone, which gets its own copy of
+          // availablechoices.
+          theCP.currentChoice = this.currentChoice?.Clone();
           theCP.currentChoiceStr = this.currentChoiceStr;
-          theCP.availablechoices = this.availablechoices;
+          theCP.availablechoices = this.availablechoices == null ? null : new List<string>(this.availablechoices);
 
           if (choiceslist != null)
           {

@@ -145,10 +145,11 @@ namespace wsdlIT
            cloneCore(ref specificDP);
            theDP = specificDP as extBaseParam;
            theDP.currentType = this.currentType;
-           // Throws when nothing has been selected yet. availableOptions is shared with the clone.
-           theDP.currentSelection = this.currentSelection.Clone();
+           // Nothing selected yet stays unselected in the clone, which gets its own copy of
+           // availableOptions.
+           theDP.currentSelection = this.currentSelection?.Clone();
            theDP.currentSelectionStr = this.currentSelectionStr;
-           theDP.availableOptions = this.availableOptions;
+           theDP.availableOptions = this.availableOptions == null ? null : new List<string>(this.availableOptions);
 
            if (deriveParamsList != null)
            {

@@ -613,7 +613,7 @@ namespace wsdlIT
             }catch(Exception ex)
             {
 #pragma warning disable S2628 // "GetType" should not be used as a "formatProvider"
-                Logging.Logger.Instance.LogError(string.Format("Failed to save new value" + ex.Message + " '{0}'", GetType().Name));
+                Logging.Logger.Instance.LogError(string.Format("Failed to save new value{0} '{1}'", ex.Message, GetType().Name));
 #pragma warning restore S2628 // "GetType" should not be used as a "formatProvider"
                 needsRegrabSchema = false;
             }

@@ -20,6 +20,8 @@ namespace wsdlIT.Tests
             TreeNode response = Ui.Find(win, "Response: PlaceOrderResponse");
             Ui.Select(win, response.Nodes[0].Nodes[2]);
             Ui.Run(() => Ui.SetInGrid(win, "Paramvalue", "27.5"));
+            Ui.Select(win, response.Nodes[0].Nodes[0]);
+            Ui.Run(() => Ui.SetInGrid(win, "Paramvalue", "Smith, \"Jones\""));
             Ui.Select(win, response);
             string csv = Path.Combine(Path.GetTempPath(), "PlaceOrderResponse.csv");
             File.Delete(csv);
@@ -41,7 +43,7 @@ namespace wsdlIT.Tests
                 "Message Name,,,,Core Data Type,Data Value,Min Occurences",
                 "PlaceOrderResponse, , , ,,,",
                 ",,PlaceOrderResponse, ,,,",
-                ",,,orderCode,string,,",
+                ",,,orderCode,string,\"Smith, \"\"Jones\"\"\",",
                 ",,,lineCount,integer,,",
                 ",,,total,decimal,27.5,",
                 ",,,accepted,boolean,,",

@@ -1,6 +1,8 @@
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -118,7 +120,7 @@ namespace wsdlIT.Tests
         }
 
         [Fact]
-        public void AnOccurrenceHoldingARestrictedDecimalIsAdded()
+        public void AnOccurrenceHoldingARestrictedDecimalAndNestedChoicesIsAdded()
         {
             WSDLInspector win = new WSDLInspector();
             win.Show();
@@ -126,10 +128,35 @@ namespace wsdlIT.Tests
             TreeNode book = Ui.Find(win, "book");
             Ui.Select(win, book, MouseButtons.Right);
             ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(win, "contextMenuStrip1");
-            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Add Occurence").PerformClick();
+            Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Add Occurence").PerformClick());
+            Assert.Empty(Ui.Messages);
             Assert.Equal(2, book.Nodes.Count);
-            Assert.Equal("title\nfee\n  Amount\n", Ui.Outline(book.Nodes[1].Nodes));
+            Assert.Equal("title\nfee\n  Amount\nsource\n  source CHOICE1\n", Ui.Outline(book.Nodes[1].Nodes));
             Assert.IsType<decimalParam>(book.Nodes[1].Nodes[1].Nodes[0].Tag);
+            win.Close();
+        }
+
+        [Fact]
+        public void DecimalFacetsAreBoundsInAnyCulture()
+        {
+            WSDLInspector win = new WSDLInspector();
+            win.Show();
+            Ui.Run(win.startNewSession, Ui.PickFile(System.IO.Path.Combine(Ui.Data, "books.wsdl")));
+            Assert.Equal("12.5", ((subparam)Edit(win, "Amount", "12.5")).ValueStr);
+            Edit(win, "Amount", "100");
+            Assert.Equal(new[] { "Invalid value, it breaks the restriction: MaxInclusiveValue" }, Ui.Messages);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(0.75m, ((decimalParam)Edit(win, "Amount", "0,75")).Paramvalue);
+                Assert.Equal(12.34m, ((decimalParam)Edit(win, "Amount", "12,34")).Paramvalue);
+                Assert.Empty(Ui.Messages);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             win.Close();
         }
     }

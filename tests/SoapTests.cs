@@ -60,6 +60,18 @@ namespace wsdlIT.Tests
             Assert.Equal("http://example.org/party", doc.DocumentElement.GetAttribute("xmlns:part"));
             Assert.True(Ui.Get<ToolStripButton>(win, "toolStripButtonSendMessage").Enabled);
             win.Close();
+
+            // A message namespace that is a URN gets a prefix made of letters.
+            win = new WSDLInspector();
+            win.Show();
+            Ui.Run(win.startNewSession, Ui.PickFile(Path.Combine(Ui.Data, "library.wsdl")));
+            File.Delete(file.Replace("PlaceOrder", "Borrow"));
+            Ui.Select(win, Ui.Find(win, "Request: Borrow"));
+            Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonGenerateXML").PerformClick());
+            Assert.Empty(Ui.Messages);
+            doc.Load(file.Replace("PlaceOrder", "Borrow"));
+            Assert.Equal("urn:example:library", doc.DocumentElement.GetAttribute("xmlns:urne"));
+            win.Close();
         }
 
         [Fact]
@@ -94,6 +106,20 @@ namespace wsdlIT.Tests
                 Assert.Equal("27.5", reply.GetElementsByTagName("total")[0].InnerText);
                 Assert.Contains("Received SOAP Response for the Following Request:PlaceOrder", Ui.Get<RichTextBox>(win, "logTextBox").Text);
                 win.Close();
+
+                // Text beyond ASCII arrives as sent, and each reply is closed, so sends go on.
+                string order = Path.Combine(Path.GetTempPath(), "order.xml");
+                File.WriteAllText(order, "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                    "<PlaceOrder xmlns=\"http://example.org/orders/service\"><code>Café-1</code></PlaceOrder></soap:Body></soap:Envelope>");
+                for (int i = 0; i < 3; i++)
+                {
+                    SOAP.XMLSend send = new SOAP.XMLSend { SoapXMLFile = order, DestinationUrl = "http://127.0.0.1:" + port + "/OrderService", ActionUrl = action, RequestMessageName = "PlaceOrder" };
+                    bool sent = false;
+                    Ui.Run(() => sent = send.PushSoapRequestXML());
+                    Assert.True(sent);
+                    reply.Load(send.SoapResponseFile);
+                    Assert.Equal("Café-1", reply.GetElementsByTagName("orderCode")[0].InnerText);
+                }
             }
             finally
             {

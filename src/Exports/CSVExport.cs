@@ -73,8 +73,7 @@ namespace wsdlIT.Exports
                         ExportData ed = new ExportData();
 
                         ExportData titleColData = null;
-                        // If the title row has no column 0, nothing is exported, yet "Export
-                        // Complete" is still shown.
+                        // If the title row has no column 0, nothing is exported.
                         if (TitleRow.DataToColIndex != null)
                         {
                             TitleRow.DataToColIndex.TryGetValue(0, out titleColData);
@@ -196,7 +195,10 @@ namespace wsdlIT.Exports
                     MessageBox.Show("Must Select an Request or Response Message to Export", "Export Issue", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 //Notify that the export was completed
-                MessageBox.Show("Export Complete", "Notification", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                if (normalisedcsvDataRows != null)
+                {
+                    MessageBox.Show("Export Complete", "Notification", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                }
 
             }
             catch (Exception e)
@@ -270,14 +272,14 @@ namespace wsdlIT.Exports
                     {
                         subparam sp = p.Tag as subparam;
                         // A NATIVE parameter holding exactly one SIMPLE sub-parameter with
-                        // restrictions leaves the type cell blank. The inner SIMPLE test can never
-                        // be true once Ptype is NATIVE, so the type stays blank in that branch.
+                        // restrictions leaves the type cell blank; with any other single
+                        // sub-parameter the type is written.
                         if (sp != null && sp.Ptype == paramtype.NATIVE && sp.Subsubparams != null && sp.Subsubparams.Count==1 )
                         {
                             subparam sbp = sp.Subsubparams[0];
                             if (sbp != null && sbp.Ptype == paramtype.SIMPLE && sbp.RestrictionTypetoValues != null)
                             {}
-                            else if (sp != null && sp.Ptype == paramtype.SIMPLE)
+                            else
                             {
 
                                 ed_data_type.DataValue = sp.Type;
@@ -528,7 +530,7 @@ namespace wsdlIT.Exports
                             subparam dsbp = dspar.Subsubparams[0];
                             if (dsbp != null && dsbp.Ptype == paramtype.SIMPLE && dsbp.RestrictionTypetoValues != null)
                             { }
-                            else if (dspar != null && dspar.Ptype == paramtype.SIMPLE)
+                            else
                             {
 
                                 ed_data_type.DataValue = dspar.Type;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
@@ -200,12 +201,12 @@ namespace wsdlIT.Exports
         //normalise the collection acccording to column count and have empty string for blanks .
         public Dictionary<int, ExportDataRow> normaliseDataRows(Dictionary<int, ExportDataRow> dataRows, ExportDataRow titleRow)
         {
-            // Builds one output row per input row keyed 0, 1, 2 ... and aligns its cells with the
-            // title row's columns; missing keys and rows that end up empty are left out.
+            // Builds one output row per input row, in key order, and aligns its cells with the
+            // title row's columns; rows that end up empty are left out.
             Dictionary<int, ExportDataRow> returnRows = new Dictionary<int, ExportDataRow>();
             if (dataRows != null && dataRows.Count > 0)
             {
-                for (int i = 0; i < dataRows.Count; i++)
+                foreach (int i in dataRows.Keys.OrderBy(k => k))
                 {
                     String minOcc = null;
                     String maxOcc = null;
@@ -365,68 +366,86 @@ namespace wsdlIT.Exports
         //write the data to a file .
         public void ExportToFile(Dictionary<int, ExportDataRow> normdataRows, ExportDataRow titleRow, string exportFile)
         {
-            // Overwrites any existing file. Cells are joined with commas without quoting, so a
-            // value containing a comma or line break shifts the columns.
+            // Overwrites any existing file. A cell holding a comma, a quote or a line break is
+            // quoted, so the columns stay in place.
             StreamWriter writer = File.CreateText(exportFile);
-            //write the title row
-            String titlerowString = "";
-            for (int i = 0; i < titleRow.dataToColIndex.Count; i++)
+            try
             {
-                ExportData tempData = null;
-                if (i == titleRow.dataToColIndex.Count - 1)
-                {
-                    titleRow.dataToColIndex.TryGetValue(i, out tempData);
-                    // Filler columns print their DataValue as the heading instead of the
-                    // "anotherdud" name.
-                    if (tempData.ColumnName != "anotherdud")
-                    {
-                        titlerowString = titlerowString + tempData.ColumnName;
-                    }
-                    else
-                    {
-                        titlerowString = titlerowString + tempData.DataValue;
-                    }
-                }
-                else
-                {
-                    titleRow.dataToColIndex.TryGetValue(i, out tempData);
-                    if (tempData.ColumnName != "anotherdud")
-                    {
-                        titlerowString = titlerowString + tempData.ColumnName + ",";
-                    }
-                    else
-                    {
-                        titlerowString = titlerowString + tempData.DataValue + ",";
-                    }
-                }
-            }
-            writer.WriteLine(titlerowString);
-            // Rows are read by keys 0 to Count-1, and within a row cells by keys 0 to Count-1; a
-            // gap in either sequence leaves a null entry.
-            for (int j = 0; j < normdataRows.Count; j++)
-            {
-                ExportDataRow tempRow = null;
-                normdataRows.TryGetValue(j, out tempRow);
-                String normdataRowString = "";
-                for (int i = 0; i < tempRow.dataToColIndex.Count; i++)
+                //write the title row
+                String titlerowString = "";
+                for (int i = 0; i < titleRow.dataToColIndex.Count; i++)
                 {
                     ExportData tempData = null;
-                    if (i == tempRow.dataToColIndex.Count - 1)
+                    if (i == titleRow.dataToColIndex.Count - 1)
                     {
-                        tempRow.dataToColIndex.TryGetValue(i, out tempData);
-                        normdataRowString = normdataRowString + tempData.DataValue;
+                        titleRow.dataToColIndex.TryGetValue(i, out tempData);
+                        // Filler columns print their DataValue as the heading instead of the
+                        // "anotherdud" name.
+                        if (tempData.ColumnName != "anotherdud")
+                        {
+                            titlerowString = titlerowString + tempData.ColumnName;
+                        }
+                        else
+                        {
+                            titlerowString = titlerowString + tempData.DataValue;
+                        }
                     }
                     else
                     {
-                        tempRow.dataToColIndex.TryGetValue(i, out tempData);
-                        normdataRowString = normdataRowString + tempData.DataValue + ",";
+                        titleRow.dataToColIndex.TryGetValue(i, out tempData);
+                        if (tempData.ColumnName != "anotherdud")
+                        {
+                            titlerowString = titlerowString + tempData.ColumnName + ",";
+                        }
+                        else
+                        {
+                            titlerowString = titlerowString + tempData.DataValue + ",";
+                        }
                     }
                 }
-                writer.WriteLine(normdataRowString);
+                writer.WriteLine(titlerowString);
+                // Rows are read in key order, and within a row cells by keys 0 to Count-1; a gap
+                // in the cells leaves a null entry.
+                foreach (int j in normdataRows.Keys.OrderBy(k => k))
+                {
+                    ExportDataRow tempRow = null;
+                    normdataRows.TryGetValue(j, out tempRow);
+                    String normdataRowString = "";
+                    for (int i = 0; i < tempRow.dataToColIndex.Count; i++)
+                    {
+                        ExportData tempData = null;
+                        if (i == tempRow.dataToColIndex.Count - 1)
+                        {
+                            tempRow.dataToColIndex.TryGetValue(i, out tempData);
+                            normdataRowString = normdataRowString + csvCell(tempData.DataValue);
+                        }
+                        else
+                        {
+                            tempRow.dataToColIndex.TryGetValue(i, out tempData);
+                            normdataRowString = normdataRowString + csvCell(tempData.DataValue) + ",";
+                        }
+                    }
+                    writer.WriteLine(normdataRowString);
+                }
             }
-            writer.Close();
+            finally
+            {
+                writer.Close();
+            }
 
 
+        }
+
+        /// <summary>
+        /// Quotes a cell that holds a comma, a quote or a line break, doubling its quotes.
+        /// </summary>
+        private static string csvCell(string value)
+        {
+            if (value == null || value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return value;
+            }
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         //load up the export column properties and choose the columns .

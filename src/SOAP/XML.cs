@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
@@ -283,14 +284,15 @@ namespace wsdlIT.SOAP
         //creating prefix when none is available
         private string createPrefix(string ns)
         {
-            // Derives a prefix from the text after the last slash, capped at four characters.
+            // Derives a prefix from the letters after the last slash, capped at four characters, so
+            // it is a valid XML name.
             string pre = "";
             string count = "";
             string testp="";
             string existingNs = "";
 
             int i = ns.LastIndexOf("/");
-            string lastpart = ns.Substring(i + 1);
+            string lastpart = new string(ns.Substring(i + 1).Where(char.IsLetter).ToArray());
 
             if (lastpart.Length > 4)
             {
@@ -302,7 +304,8 @@ namespace wsdlIT.SOAP
             }
             else
             {
-                // A namespace ending in "/" has nothing after the slash, so a fixed base is used.
+                // With no letters after the last slash, e.g. a namespace ending in "/", a fixed
+                // base is used.
                 pre = "temp";
             }
 

@@ -103,9 +103,8 @@ namespace wsdlIT.SOAP
                     xml = xml.Replace("/ ", "/");
                     xml = xml.Trim();
 
-                    // ASCII encoding turns every non-ASCII character into '?', even though the
-                    // header declares UTF-8.
-                    ASCIIEncoding encoding = new ASCIIEncoding();
+                    // Encoded as UTF-8, as the content type declares.
+                    UTF8Encoding encoding = new UTF8Encoding();
                     byte[] bytes = encoding.GetBytes(xml);
 
                     
@@ -122,8 +121,8 @@ namespace wsdlIT.SOAP
                     requestStream.Close();
 
 
-                    Logger.Instance.LogInfo(string.Format("Sending SOAP Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
-                            "'{0}'", GetType().Name));
+                    Logger.Instance.LogInfo(string.Format("Sending SOAP Request:{0} Soap Acion:{1} Destination Url:{2}'{3}'", requestMessageName, actionUrl, destinationUrl,
+                            GetType().Name));
 
 
                     
@@ -135,12 +134,14 @@ namespace wsdlIT.SOAP
                     StreamReader myReader = new StreamReader(responseStream);
 
                     this.ResponseSoapStr = myReader.ReadToEnd();
+                    myReader.Close();
+                    response.Close();
 
                     if (this.responseSoapStr != null && this.responseSoapStr.Length > 0)
                     {
-                        // Every ".xml" in the path is removed, e.g. C:\req\a.xml gives
+                        // Only the ending ".xml" is removed, e.g. C:\req\a.xml gives
                         // C:\req\a_Response.xml.
-                        string soapXMLPartial = this.SoapXMLFile.Replace(".xml", "");
+                        string soapXMLPartial = System.Text.RegularExpressions.Regex.Replace(this.SoapXMLFile, @"\.xml$", "");
 
                         this.soapResponseFile = soapXMLPartial + "_Response.xml";
 
@@ -152,8 +153,8 @@ namespace wsdlIT.SOAP
                         file.Close();
 
 
-                        Logger.Instance.LogInfo(string.Format("Received SOAP Response for the Following Request:" + requestMessageName + " Soap Acion:" + actionUrl + " Destination Url:" + destinationUrl +
-                            "'{0}'", GetType().Name));
+                        Logger.Instance.LogInfo(string.Format("Received SOAP Response for the Following Request:{0} Soap Acion:{1} Destination Url:{2}'{3}'", requestMessageName, actionUrl, destinationUrl,
+                            GetType().Name));
 
                         // True only when a non-empty reply was received and saved; a missing
                         // request file also returns false.
