@@ -39,7 +39,6 @@ namespace wsdlIT
             // The folder is everything up to the last backslash and keeps it, e.g.
             // C:\ws\svc.wsdl gives C:\ws\.
             int last = wsdlfilepath.LastIndexOf(@"\");
-            string filename = wsdlfilepath.Substring(last + 1);
             string path = wsdlfilepath.Substring(0, last + 1);
 
             // Changes the process-wide current directory, so later relative paths anywhere in the
@@ -51,7 +50,6 @@ namespace wsdlIT
             // Imports without a folder part are resolved against startfilepath's folder, not the
             // description's, e.g. C:\ws\xsd\a.xsd plus b.xsd gives C:\ws\xsd\b.xsd.
             int lastslash = startfilepath.LastIndexOf(@"\");
-            string filename2 = startfilepath.Substring(lastslash + 1);
             string path2 = startfilepath.Substring(0, lastslash + 1);
 
             // Only xs:import entries are followed; xs:include and xs:redefine items fail the cast
@@ -199,7 +197,6 @@ namespace wsdlIT
             }
 
             int last = wsdlfilepath.LastIndexOf(@"\");
-            string filename = wsdlfilepath.Substring(last + 1);
             string path = wsdlfilepath.Substring(0, last + 1);
 
             Environment.CurrentDirectory = path;
@@ -226,7 +223,6 @@ namespace wsdlIT
                         {
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
-                            string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string path2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");
@@ -257,7 +253,6 @@ namespace wsdlIT
                         {
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
-                            string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string fullpath2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             fullpath2 = new Uri(fullpath2).LocalPath;
                             fullpath2 = fullpath2.Replace(@"/", @"\");
@@ -320,7 +315,6 @@ namespace wsdlIT
 
                             int thelastslash2 = importSchema.SourceUri.LastIndexOf(@"/");
 
-                            string filename2 = importSchema.SourceUri.Substring(thelastslash2 + 1);
                             string path2 = importSchema.SourceUri.Substring(0, thelastslash2 + 1);
                             path2 = new Uri(path2).LocalPath;
                             path2 = path2.Replace(@"/", @"\");

@@ -895,10 +895,9 @@ namespace wsdlIT
            bool param_found = false;
            List<subparam> parameters = new List<subparam>();
            List<string> swappedurls = new List<string>();
-           // Splits the WSDL path at its last backslash. For example, "C:\svc\bank.wsdl" gives
-           // currschemafile "bank.wsdl" and curschemafilepath "C:\svc\".
+           // Keeps the WSDL path up to its last backslash. For example, "C:\svc\bank.wsdl" gives
+           // curschemafilepath "C:\svc\".
            int i = fileLocation.LastIndexOf("\\");
-           string currschemafile = fileLocation.Substring(i + 1, fileLocation.Length - (i+1));
            string curschemafilepath = fileLocation.Substring(0, i + 1);
            // Sets the process-wide current directory to the WSDL folder so relative schema paths
            // resolve against it. This stays in effect for the rest of the program, not just this

@@ -223,7 +223,6 @@ namespace wsdlIT
 
                     //set for relative paths default
                     int lastFileSlash = ig_current_wsdl.FileLocation.LastIndexOf("\\");
-                    string fileNameOnly = ig_current_wsdl.FileLocation.Substring(lastFileSlash + 1);
                     string filepathonly = ig_current_wsdl.FileLocation.Substring(0, lastFileSlash + 1);
                     Environment.CurrentDirectory = filepathonly;
 
