@@ -27,9 +27,8 @@ namespace wsdlIT
             // cloneCore fills the object passed in, so it receives a boolParam; the typed field is
             // then copied by hand.
             object tempsubparam = new boolParam();
-            boolParam p = new boolParam();
             this.cloneCore(ref tempsubparam);
-            p = tempsubparam as boolParam;
+            boolParam p = tempsubparam as boolParam;
             p.paramvalue = this.paramvalue;
 
             return p;

@@ -124,9 +124,8 @@ namespace wsdlIT
       public choiceParam Clone()
       {
           object specificCP = new choiceParam();
-          choiceParam theCP = new choiceParam();
           cloneCore(ref specificCP);
-          theCP = specificCP as choiceParam;
+          choiceParam theCP = specificCP as choiceParam;
           theCP.currentType = this.currentType;
           // A choice not yet selected stays unselected in the clone, which gets its own copy of
           // availablechoices.

@@ -53,9 +53,8 @@ namespace wsdlIT
          public datetimeParam Clone()
          {
              object specificDT = new datetimeParam();
-             datetimeParam theDT = new datetimeParam();
              cloneCore(ref specificDT);
-            theDT = specificDT as datetimeParam;
+             datetimeParam theDT = specificDT as datetimeParam;
              theDT.paramvalue = this.paramvalue;
              return theDT;
          }

@@ -48,10 +48,9 @@ namespace wsdlIT
         public decimalParam Clone()
         {
             Object nsubp = new decimalParam();
-            decimalParam nsubpr = new decimalParam();
 
             this.cloneCore(ref nsubp);
-            nsubpr = nsubp as decimalParam;
+            decimalParam nsubpr = nsubp as decimalParam;
 
             nsubpr.paramvalue = this.paramvalue;
 

@@ -14,7 +14,7 @@ namespace wsdlIT
         public double Paramvalue
         {
             get { return paramvalue; }
-            set { updateParamValue((object)value); }
+            set { updateParamValue(value); }
         }
 
         public void updateParamValue(object newAttributeValue)
@@ -25,23 +25,22 @@ namespace wsdlIT
 
             if (RestrictionTypetoValues != null)
             {
-                ok = parsenewvalue((object)newdblvalue);
+                ok = parsenewvalue(newdblvalue);
             }
 
             if (ok)
             {
-                paramvalue = (double)newdblvalue;
+                paramvalue = newdblvalue;
                 ValueStr = paramvalue.ToString();
             }
         }
 
         public doubleSubParam Clone()
         {
-            object t = (object)new doubleSubParam();
-            doubleSubParam s = new doubleSubParam();
+            object t = new doubleSubParam();
 
             cloneCore(ref t);
-            s = t as doubleSubParam;
+            doubleSubParam s = t as doubleSubParam;
 
             //copy local stuff
             s.paramvalue = paramvalue;

@@ -35,7 +35,6 @@ namespace wsdlIT
         {
             if (RestrictionTypetoValues != null)
             {
-                possibleVals = new List<string>();
                 RestrictionTypetoValues.TryGetValue(Restrictiontype.Enumeration, out possibleVals);
             }
 
@@ -47,7 +46,7 @@ namespace wsdlIT
     
             if (RestrictionTypetoValues != null)
             {
-                ok = parsenewvalue((object)newstrvalue);
+                ok = parsenewvalue(newstrvalue);
             }
 
             if (ok)
@@ -59,11 +58,10 @@ namespace wsdlIT
 
         public enumParam Clone()
         {
-            object t = (object)new enumParam();
-            enumParam s = new enumParam();
+            object t = new enumParam();
             
             cloneCore(ref t);
-            s = t as enumParam;
+            enumParam s = t as enumParam;
 
             //copy local stuff
             s.paramvalue = paramvalue;

@@ -141,9 +141,8 @@ namespace wsdlIT
        public extBaseParam Clone()
        {
            object specificDP = new extBaseParam();
-           extBaseParam theDP = new extBaseParam();
            cloneCore(ref specificDP);
-           theDP = specificDP as extBaseParam;
+           extBaseParam theDP = specificDP as extBaseParam;
            theDP.currentType = this.currentType;
            // Nothing selected yet stays unselected in the clone, which gets its own copy of
            // availableOptions.

@@ -47,9 +47,8 @@ namespace wsdlIT
         {
             object tempsubparam = new floatParam();
 
-            floatParam returnsubpram = new floatParam();
             cloneCore(ref tempsubparam);
-            returnsubpram = tempsubparam as floatParam;
+            floatParam returnsubpram = tempsubparam as floatParam;
             // This is copied after cloneCore so the copy keeps this value.
             returnsubpram.paramvalue = paramvalue;
             return returnsubpram;

@@ -66,10 +66,8 @@ namespace wsdlIT
         public intSubParam Clone()
         {
             object cloned_base = new intSubParam();
-            // This instance is discarded when the cast result is assigned below.
-            intSubParam cloned_intsubparam = new intSubParam();
             this.cloneCore(ref cloned_base);
-            cloned_intsubparam = cloned_base as intSubParam;
+            intSubParam cloned_intsubparam = cloned_base as intSubParam;
             cloned_intsubparam.paramvalue = this.paramvalue;
             return cloned_intsubparam;
         }

@@ -43,11 +43,8 @@ namespace wsdlIT
 		{
 			// Clone base part
 			object retObj = new shortSubParam();
-			shortSubParam retVal = new shortSubParam();
-			// cloneCore fills retObj by reference; the instance created on the line above is then
-			// discarded.
 			this.cloneCore( ref retObj);
-			retVal = retObj as shortSubParam;
+			shortSubParam retVal = retObj as shortSubParam;
 			// Clone the rest.
 			retVal.paramvalue = this.paramvalue;
 			return retVal;
@@ -90,11 +87,10 @@ namespace wsdlIT
 		{
 			// Clone base part
 			object retObj = new longSubParam();
-			longSubParam retVal = new longSubParam();
 			this.cloneCore( ref retObj);
 			// If cloneCore replaced retObj with a non-longSubParam object, the as cast yields null
 			// and the next line throws.
-			retVal = retObj as longSubParam;
+			longSubParam retVal = retObj as longSubParam;
 			// Clone the rest.
 			retVal.paramvalue = this.paramvalue;
 			return retVal;

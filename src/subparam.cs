@@ -356,8 +356,7 @@ namespace wsdlIT
                         break;
                 } // switch
             } else if (sp != null) {
-                subparam psub = new subparam();
-                psub = sp.Clone();
+                subparam psub = sp.Clone();
                 newsubparamret.Add(psub);
             }
 

@@ -75,10 +75,9 @@ namespace wsdlIT.derivedParams
         public wrapperParam Clone()
         {
             object tempsubparam = new wrapperParam();
-            wrapperParam returnsubpram = new wrapperParam();
 
             cloneCore(ref tempsubparam);
-            returnsubpram = tempsubparam as wrapperParam;
+            wrapperParam returnsubpram = tempsubparam as wrapperParam;
 
             // subparameter is shared by reference with the original. Only dictionary entries get
             // per-element copies.
