@@ -201,17 +201,11 @@ namespace wsdlIT
 
             Environment.CurrentDirectory = path;
 
-            XmlSchema newSchema = null;
-
             // Schemas() includes those the set pulled in itself, so imports of imported schemas
             // are also visited here.
             foreach (XmlSchema schema in schemaSet.Schemas())
             {
-                newSchema = schema;
-
-                XmlSchema schemanext = newSchema;
-
-                foreach (object include in schemanext.Includes)
+                foreach (object include in schema.Includes)
                 {
                     XmlSchemaImport importSchema = include as XmlSchemaImport;
 
@@ -369,7 +363,6 @@ namespace wsdlIT
             foreach (string item in Fullschemaurls)
             {
                 int last = complexParam.Nspace.LastIndexOf(@"/");
-                string filename = complexParam.Nspace.Substring(last + 1);
 
                 // Every match overwrites the previous one, so the last matching item in the list
                 // is kept.

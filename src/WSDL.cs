@@ -295,7 +295,6 @@ namespace wsdlIT
                             // attribute.
                             if (service.Messages[ops.InMessage.MessageName].Parts[i].Name.Length > 0 && r.IsMatch(service.Messages[ops.InMessage.MessageName].Parts[i].Type.Namespace.ToString()))
                             {
-                                List<subparam> tmp = new List<subparam>();
                                 inMsgName = service.Messages[ops.InMessage.MessageName].Parts[i].Name.ToString();
                                 subaram.Name = inMsgName;
                                 subaram.Ptype = paramtype.NATIVE;
@@ -310,7 +309,6 @@ namespace wsdlIT
                             }
                             else if (service.Messages[ops.InMessage.MessageName].Parts[i].Name.Length > 0 && r.IsMatch(service.Messages[ops.InMessage.MessageName].Parts[i].Element.Namespace.ToString()))
                             {
-                                List<subparam> tmp = new List<subparam>();
                                 inMsgName = service.Messages[ops.InMessage.MessageName].Parts[i].Name.ToString();
                                 subaram.Name = inMsgName;
                                 subaram.Ptype = paramtype.NATIVE;
@@ -328,7 +326,6 @@ namespace wsdlIT
                                 subaram.Name = inMsgName;
                                 subaram.Nspace = nspace;
                                 subaram.Ptype = paramtype.COMPLEX;
-                                subaram.Subsubparams = new List<subparam>();
                                 Logger.Instance.LogInfo(string.Format("Parsing Input Msssage " + inMsgName + " '{0}'", GetType().Name));
                                 subaram.Subsubparams = GetParameters(service, inMsgName, nspace,null);
                                 Logger.Instance.LogInfo(string.Format("Completed Parsing of Input Msssage " + inMsgName + " '{0}'", GetType().Name));
@@ -346,7 +343,6 @@ namespace wsdlIT
                             string nspace = "";
                             if (service.Messages[ops.OutMessage.MessageName].Parts[i].Name.Length > 0 && r.IsMatch(service.Messages[ops.OutMessage.MessageName].Parts[i].Type.Namespace.ToString()))
                             {
-                                List<subparam> tmp = new List<subparam>();
                                 outMsgName = service.Messages[ops.OutMessage.MessageName].Parts[i].Name.ToString();
                                 subaram.Name = outMsgName;
                                 subaram.Ptype = paramtype.NATIVE;
@@ -359,7 +355,6 @@ namespace wsdlIT
                             }
                             else if (service.Messages[ops.OutMessage.MessageName].Parts[i].Name.Length > 0 && r.IsMatch(service.Messages[ops.OutMessage.MessageName].Parts[i].Element.Namespace.ToString()))
                             {
-                                List<subparam> tmp = new List<subparam>();
                                 outMsgName = service.Messages[ops.OutMessage.MessageName].Parts[i].Name.ToString();
                                 subaram.Name = outMsgName;
                                 subaram.Ptype = paramtype.NATIVE;
@@ -377,7 +372,6 @@ namespace wsdlIT
                                 subaram.Name = outMsgName;
                                 subaram.Nspace = nspace;
                                 subaram.Ptype = paramtype.COMPLEX;
-                                subaram.Subsubparams = new List<subparam>();
                                 Logger.Instance.LogInfo(string.Format("Parsing Output Msssage " +outMsgName + " '{0}'", GetType().Name));
                                 subaram.Subsubparams = GetParameters(service, outMsgName, nspace, null);
                                 Logger.Instance.LogInfo(string.Format("Completed Parsing of Output Msssage " + outMsgName + " '{0}'", GetType().Name));
@@ -465,7 +459,6 @@ namespace wsdlIT
                                                 if (childElement.SchemaTypeName.Namespace.ToString() == tns || !r.IsMatch(childElement.SchemaTypeName.Namespace.ToString()))
                                                 {
                                                     subparam currentParam = new subparam(childElement, paramtype.COMPLEX);
-                                                    currentParam.Subsubparams = new List<subparam>();
                                                     currentParam.Subsubparams = GetParameters(serviceDescription, currentParam.Type, childElement.SchemaTypeName.Namespace, currentParam);
                                                     // A param whose minOccurs is not 1 is wrapped in a
                                                     // wrapperParam; otherwise it is added as is. For
@@ -568,7 +561,6 @@ namespace wsdlIT
                                                     refParameter.Minoccurs = childElement.MinOccurs.ToString();
                                                     refParameter.Maxoccurs = childElement.MaxOccurs.ToString();
                                                     refParameter.Nspace = childElement.RefName.Namespace.ToString();
-                                                    refParameter.Subsubparams = new List<subparam>();
                                                     refParameter.Subsubparams = GetParameters(serviceDescription, refParameter.Type, childElement.RefName.Namespace.ToString(),refParameter);
                                                     if (refParameter.Minoccurs != null && System.Convert.ToInt32(refParameter.Minoccurs) != 1 && refParameter.Maxoccurs != null && System.Convert.ToInt32(refParameter.Minoccurs) != 1)
                                                     {
@@ -678,7 +670,6 @@ namespace wsdlIT
                                             refParameter.Minoccurs = element.MinOccurs.ToString();
                                             refParameter.Maxoccurs = element.MaxOccurs.ToString();
                                             refParameter.Nspace = element.RefName.Namespace.ToString();
-                                            refParameter.Subsubparams = new List<subparam>();
                                             refParameter.Subsubparams = GetParameters(serviceDescription, refParameter.Type, element.RefName.Namespace.ToString(),refParameter);
                                             if (refParameter.Minoccurs != null && System.Convert.ToInt32(refParameter.Minoccurs) != 1 && refParameter.Maxoccurs != null && System.Convert.ToInt32(refParameter.Minoccurs) != 1)
                                             {
@@ -1554,7 +1545,6 @@ namespace wsdlIT
 
                                     XmlSchemaParticle childSchema = tType.Particle;
                                     XmlSchemaSequence childSequence = childSchema as XmlSchemaSequence;
-                                    XmlSchemaParticle modelSchema = tType.ContentTypeParticle;
                                     // An inline complex type has no name of its own, so the parent
                                     // takes its own name as its type.
                                     complex_param.Type = complex_param.Name;
@@ -1785,7 +1775,6 @@ namespace wsdlIT
                                 XmlSchemaParticle childSchema = tType.Particle;
 
                                 XmlSchemaSequence childSequence = childSchema as XmlSchemaSequence;
-                                XmlSchemaParticle modelSchema = tType.ContentTypeParticle;
                                 if (childSequence != null)
                                 {
                                     currentParam.Subsubparams = new List<subparam>();

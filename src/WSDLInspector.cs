@@ -188,7 +188,7 @@ namespace wsdlIT
         /// </summary>
         public void startNewSession()
         {
-            //Open a standard WDIO open dialog
+            //Open a standard open file dialog
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = "WSDL files (*.wsdl)|*.wsdl|All files (*.*)|*.*";
             dlg.Title = "New WsdlIT Session";
@@ -330,19 +330,16 @@ namespace wsdlIT
             MessagesWebBrowser.Navigate("");
             outputTabControl.SelectTab(loggingTab.Name);
 
-            TreeNode tn = new TreeNode();
             //add service now
-            tn = WSDLtreeView.Nodes.Add(ig_current_wsdl.ServiceName, ig_current_wsdl.ServiceName);
+            TreeNode tn = WSDLtreeView.Nodes.Add(ig_current_wsdl.ServiceName, ig_current_wsdl.ServiceName);
             setNodeImage(ref tn, nodeType.Webservice);
             foreach (WSDLOperations wo in ig_current_wsdl.Operations)
             {
-                TreeNode tn1 = new TreeNode();
-                tn1 = tn.Nodes.Add(wo.Name, wo.Name);
+                TreeNode tn1 = tn.Nodes.Add(wo.Name, wo.Name);
                 tn1.Tag = wo;
                 setNodeImage(ref tn1, nodeType.Operation);
                 //Add request & Responses
-                TreeNode tn2 = new TreeNode();
-                tn2 = tn1.Nodes.Add(wo.InMessage.MessageName, "Request: " + wo.InMessage.MessageName);
+                TreeNode tn2 = tn1.Nodes.Add(wo.InMessage.MessageName, "Request: " + wo.InMessage.MessageName);
                 tn2.Tag = wo.InMessage;
                 setNodeImage(ref tn2, nodeType.Request);
                 TreeNode tn3 = new TreeNode();
@@ -357,17 +354,15 @@ namespace wsdlIT
                 //Add Input-parameters
                 foreach (wsdlIT.subparam it in wo.InMessage.Params)
                 {
-                    TreeNode tn4 = new TreeNode();
-                    tn4 = tn2.Nodes.Add(it.Name, it.Name);
+                    TreeNode tn4 = tn2.Nodes.Add(it.Name, it.Name);
                     tn4.Tag = it;
                     setNodeImage(ref tn4, nodeType.Parameter);
                     if (it.Subsubparams != null)
                     {
                         foreach (subparam st in it.Subsubparams)
                         {
-                            TreeNode tn5 = new TreeNode();
                             formatNodeString(st);
-                            tn5 = tn4.Nodes.Add(st.Name, st.Name);
+                            TreeNode tn5 = tn4.Nodes.Add(st.Name, st.Name);
                             tn5.Tag = st;
                             setNodeImage(ref tn5, nodeType.Parameter);
                             bool moresubs = true;
@@ -386,16 +381,14 @@ namespace wsdlIT
                 //Add Output-parameters
                 foreach (wsdlIT.subparam ot in wo.OutMessage.Params)
                 {
-                    TreeNode tn4 = new TreeNode();
-                    tn4 = tn3.Nodes.Add(ot.Name, ot.Name);
+                    TreeNode tn4 = tn3.Nodes.Add(ot.Name, ot.Name);
                     tn4.Tag = ot;
                     setNodeImage(ref tn4, nodeType.Parameter);
                     if (ot.Subsubparams != null)
                     {
                         foreach (subparam st in ot.Subsubparams)
                         {
-                            TreeNode tn5 = new TreeNode();
-                            tn5 = tn4.Nodes.Add(st.Name, st.Name);
+                            TreeNode tn5 = tn4.Nodes.Add(st.Name, st.Name);
                             tn5.Tag = st;
                             setNodeImage(ref tn5, nodeType.Parameter);
                             bool moresubs = true;
@@ -532,7 +525,7 @@ namespace wsdlIT
                         tnss = sparamnodes.Nodes.Add(its.Name, its.Name);
                         tnss.Tag = its;
                         setNodeImage(ref tnss, nodeType.Parameter);
-                        subparam baseParams = new subparam();
+                        subparam baseParams;
                         findbaseorderivedParam(tnss, out baseParams);
                         if (baseParams.Name != null)
                         {
@@ -709,9 +702,8 @@ namespace wsdlIT
         private void setupwrappernode(ref TreeNode sparamnodes, ref wsdlIT.derivedParams.wrapperParam spar, ref bool moresubs)
         {
             //Create TreeNode as Child of the Parent
-            TreeNode tndx = new TreeNode();
             formatNodeString(spar);
-            tndx = sparamnodes.Nodes.Add(spar.Name, spar.Name);
+            TreeNode tndx = sparamnodes.Nodes.Add(spar.Name, spar.Name);
             tndx.Tag = spar;
             setNodeImage(ref tndx, nodeType.ParameterWrapper);
             bool choicemoresubs = false;
@@ -720,8 +712,7 @@ namespace wsdlIT
             {
                 foreach (KeyValuePair<int, subparam> subparam in spar.IndexToSubparamInstance)
                 {
-                    TreeNode tndxsubnode = new TreeNode();
-                    tndxsubnode = tndx.Nodes.Add(subparam.Value.Name, subparam.Value.Name);
+                    TreeNode tndxsubnode = tndx.Nodes.Add(subparam.Value.Name, subparam.Value.Name);
                     setNodeImage(ref tndxsubnode, nodeType.Parameter);
                     //capture order here as well
                     subparam.Value.Occurance = cnt;
@@ -756,8 +747,7 @@ namespace wsdlIT
                         //do everything as you would when first opening
                         foreach (KeyValuePair<int, subparam> subparam in spar.IndexToSubparamInstance)
                         {
-                            TreeNode tndxsubnode = new TreeNode();
-                            tndxsubnode = ssparamnodes.Nodes.Add(subparam.Value.Name, subparam.Value.Name);
+                            TreeNode tndxsubnode = ssparamnodes.Nodes.Add(subparam.Value.Name, subparam.Value.Name);
                             setNodeImage(ref tndxsubnode, nodeType.Parameter);
                             //capture order here as well
                             subparam.Value.Occurance = index;
@@ -782,8 +772,7 @@ namespace wsdlIT
                                 p = null;
                                 if (spar.IndexToSubparamInstance.TryGetValue(pkid, out p))
                                 {
-                                    TreeNode tndxsubnode = new TreeNode();
-                                    tndxsubnode = ssparamnodes.Nodes.Add(p.Name, p.Name);
+                                    TreeNode tndxsubnode = ssparamnodes.Nodes.Add(p.Name, p.Name);
                                     setNodeImage(ref tndxsubnode, nodeType.Parameter);
                                     tndxsubnode.Tag = p;
                                     if (p.Subsubparams.Count > 0)
@@ -1029,8 +1018,7 @@ namespace wsdlIT
 
             if (sel_Node.Tag != null)
             {
-                subparam sp = new subparam();
-                sp = (subparam)sel_Node.Tag;
+                subparam sp = (subparam)sel_Node.Tag;
 
 
                 //Find Base types matching our selection
@@ -1523,7 +1511,7 @@ namespace wsdlIT
                     doSaveSession();
                 }
             }
-            //Open a standard WDIO open dialog
+            //Open a standard open file dialog
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = "WSDLIT Session (*.sess)|*.sess|All files (*.*)|*.*";
             dlg.Title = "Open WSDLIT Session";
