@@ -214,6 +214,7 @@ namespace wsdlIT
             nsp.Name = this.name;
             nsp.Type = this.type;
             nsp.Xsdref = this.xsdref;
+            nsp.ValueStr = this.valueStr;
 
             nsp.Ptype = this.ptype;
 

@@ -22,19 +22,19 @@ namespace wsdlIT.Tests
             return Ui.All(under.Nodes).First(n => n.Text == text);
         }
 
-        /// <summary>Loads the sample with an order code and two order lines filled in, and generates its SOAP XML.</summary>
+        /// <summary>Loads the sample with an order code and two order lines filled in, the second a copy of
+        /// the first with another quantity, and generates its SOAP XML.</summary>
         static WSDLInspector GenerateOrder(out TreeNode request)
         {
             WSDLInspector win = Ui.OpenSample();
             request = Ui.Find(win, "Request: PlaceOrder");
             TreeNode line = Ui.All(request.Nodes).First(n => n.Text == "line" && n.Parent.Text == "Order");
-            Ui.Select(win, line);
-            Ui.Get<ToolStripButton>(win, "toolStripButtonAddParam").PerformClick();
             Edit(win, Node(request, "OrderCode"), "ABC-1234");
             Edit(win, Node(line.Nodes[0], "Quantity"), "3");
             Edit(win, Node(line.Nodes[0], "unitPrice"), "2.5");
+            Ui.Select(win, line);
+            Ui.Get<ToolStripButton>(win, "toolStripButtonAddParam").PerformClick();
             Edit(win, Node(line.Nodes[1], "Quantity"), "2");
-            Edit(win, Node(line.Nodes[1], "unitPrice"), "10");
             Ui.Select(win, request);
             Ui.Run(() => Ui.Get<ToolStripButton>(win, "toolStripButtonGenerateXML").PerformClick());
             return win;
@@ -56,6 +56,7 @@ namespace wsdlIT.Tests
             XmlNode order = doc.SelectSingleNode("/soap:Envelope/soap:Body/s:PlaceOrder/s:PlaceOrder/o:order/o:Order", ns);
             Assert.Equal("ABC-1234", order.SelectSingleNode("o:code", ns).InnerText.Trim());
             Assert.Equal(new[] { "3", "2" }, order.SelectNodes("o:line/o:quantity", ns).Cast<XmlNode>().Select(q => q.InnerText.Trim()));
+            Assert.Equal(new[] { "2.5", "2.5" }, order.SelectNodes("o:line/unitPrice", ns).Cast<XmlNode>().Select(q => q.InnerText.Trim()));
             Assert.NotNull(order.SelectSingleNode("o:payment/o:card", ns));
             Assert.Equal("http://example.org/party", doc.DocumentElement.GetAttribute("xmlns:part"));
             Assert.True(Ui.Get<ToolStripButton>(win, "toolStripButtonSendMessage").Enabled);
@@ -103,7 +104,7 @@ namespace wsdlIT.Tests
                 reply.Load(((Message)request.Tag).XMLSoapFile.Replace('\\', '/').Replace("_In.xml", "_In_Response.xml"));
                 Assert.Equal("ABC-1234", reply.GetElementsByTagName("orderCode")[0].InnerText);
                 Assert.Equal("2", reply.GetElementsByTagName("lineCount")[0].InnerText);
-                Assert.Equal("27.5", reply.GetElementsByTagName("total")[0].InnerText);
+                Assert.Equal("12.5", reply.GetElementsByTagName("total")[0].InnerText);
                 Assert.Contains("Received SOAP Response for the Following Request:PlaceOrder", Ui.Get<RichTextBox>(win, "logTextBox").Text);
                 win.Close();
 
